@@ -52,7 +52,7 @@ namespace UnityEngine
                 c.owner.Send(c.method, null);
             }
             foreach (Coroutine c in coroutines.ToArray())
-                if (c.waitFor == null || c.waitFor.done) Step(c);
+                if (coroutines.Contains(c) && (c.waitFor == null || c.waitFor.done)) Step(c);
             GUI.drawn.Clear();
             SendAll("OnGUI");
             GUI.click = null;
@@ -64,8 +64,7 @@ namespace UnityEngine
 
         internal static void Step(Coroutine c)
         {
-            GameObject go = c.owner.gameObject;
-            if (go.activeSelf && !go.destroyed && c.routine.MoveNext())
+            if (c.routine.MoveNext())
             {
                 c.waitFor = c.routine.Current as Coroutine;
                 return;
@@ -86,7 +85,7 @@ namespace UnityEngine
         static void SendAll(string message)
         {
             foreach (Behaviour b in Behaviours())
-                if (b.started && b.enabled && b.gameObject.activeSelf && !b.gameObject.destroyed) b.Send(message, null);
+                if (b.started && b.enabled && b.gameObject.activeSelf) b.Send(message, null);
         }
     }
 }

@@ -22,7 +22,7 @@ namespace UnityEngine
         }
     }
 
-    public enum TextAnchor { UpperLeft, MiddleCenter }
+    public enum TextAnchor { MiddleCenter }
 
     public class GUIStyleState
     {

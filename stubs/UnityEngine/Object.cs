@@ -88,6 +88,7 @@ namespace UnityEngine
         {
             if (value == active) return;
             active = value;
+            if (!value) Engine.coroutines.RemoveAll(c => c.owner.gameObject == this);
             foreach (Component c in components.ToArray())
                 if (c is Behaviour b && b.enabled) b.Send(value ? "OnEnable" : "OnDisable", null);
         }

@@ -39,7 +39,7 @@ namespace UnityEngine
         public Vector3 eulerAngles;
     }
 
-    public enum Space { World, Self }
+    public enum Space { World }
 
     public struct Color
     {
