@@ -8,7 +8,7 @@ public class GamePlayAds : MonoBehaviour
 	public GUISkin skin;
     private AdMobPlugin admob;
    
-	GameObject p;
+	GameObject player;
     bool stat;
     public bool hidden = true;
 
@@ -18,7 +18,7 @@ public class GamePlayAds : MonoBehaviour
     }
     public void Start()
     {
-		p = GameObject.Find("player");
+		player = GameObject.Find("player");
         admob = GetComponent<AdMobPlugin>();
         // The banner is created and loaded up front but kept hidden until the game ends.
         admob.CreateBanner(AD_UNIT_ID, AdMobPlugin.AdSize.AdaptiveBanner, false, string.Empty, false);
@@ -30,12 +30,12 @@ public class GamePlayAds : MonoBehaviour
     {
         // OnGUI runs several times per frame. The hidden flag makes Show and Hide fire once per
         // change of isOver.
-        if (p.GetComponent<MovePlayer>().isOver == true && hidden == true)
+        if (player.GetComponent<MovePlayer>().isOver == true && hidden == true)
         {
             admob.ShowBanner();
             hidden = false;
         }
-        if (p.GetComponent<MovePlayer>().isOver == false && hidden == false)
+        if (player.GetComponent<MovePlayer>().isOver == false && hidden == false)
         {
             admob.HideBanner();
             hidden = true;

@@ -46,14 +46,14 @@ public class PlayerDestroy : MonoBehaviour {
 
 	public bool over;
 	private int score;
-	private GameObject p;
+	private GameObject player;
 	private GameObject destroyer;
 	private GameObject camera;
 	
 	void Start () {
 		camera = GameObject.Find ("Main Camera");
-		p = GameObject.Find ("player");
-		p.GetComponent<MovePlayer> ().isOver = false;
+		player = GameObject.Find ("player");
+		player.GetComponent<MovePlayer> ().isOver = false;
 		destroyer = GameObject.Find ("Destroyer");
 
 		over = false;
@@ -72,7 +72,7 @@ public class PlayerDestroy : MonoBehaviour {
 		// The over flag lets only the first hit play the sound and report the score.
 		if(other.CompareTag("Player") && over == false){
 			over = true;
-			p.GetComponent<MovePlayer> ().isOver = true;
+			player.GetComponent<MovePlayer> ().isOver = true;
 
 			AudioSource.PlayClipAtPoint(clip, transform.position);
 			// Freezing time stops all movement and dragging, but OnGUI keeps running so the

@@ -8,11 +8,11 @@ public class Spawner : MonoBehaviour {
 	public float spawnDelay;
 	public float speedUp = 0.001f;
 	private bool flag;
-	private GameObject p;
+	private GameObject player;
 	private GameObject spawner;
 
 	void Start () {
-		p = GameObject.Find ("player");
+		player = GameObject.Find ("player");
 		spawner = GameObject.Find ("Cloud Spawner");
 	}
 	
@@ -21,7 +21,7 @@ public class Spawner : MonoBehaviour {
 		var count = spawner.GetComponent<objectPooling> ().count;
 		// The flag flips at each stage because count holds its value across frames, and that keeps
 		// each block from restarting every frame.
-		if(p.GetComponent<MovePlayer>().firstTouch && count == 0 && flag == false) {
+		if(player.GetComponent<MovePlayer>().firstTouch && count == 0 && flag == false) {
 			initInvoke(spawnDelay,spawnTime);
 			flag = true;
 		}
