@@ -6,20 +6,20 @@ public class Destroyer_Scroll : MonoBehaviour
     public Vector3 targetPosition;
     public float smoothFactor;
 
-    GameObject s;
+    GameObject spawner;
     float speedUp = 0.000002f;
 
     void Start()
     {
-        s = GameObject.Find("Cloud Spawner");
+        spawner = GameObject.Find("Cloud Spawner");
         targetPosition.x = transform.position.x;
     }
     void Update()
     {
-        int y = s.GetComponent<objectPooling>().count;
+        int count = spawner.GetComponent<objectPooling>().count;
         // Speeds up each frame only while the count is 0, 5, 10 or 15, and never while paused
         // (deltaTime 0).
-        if (Time.deltaTime != 0 && y % 5 == 0 && y <= 19)
+        if (Time.deltaTime != 0 && count % 5 == 0 && count <= 19)
         {
             smoothFactor = smoothFactor + speedUp;
         }
