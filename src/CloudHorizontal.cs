@@ -13,7 +13,7 @@ public class CloudHorizontal : MonoBehaviour
     float rand;
     public  float speed = 1f;
     int coroutRand;
-    objectPooling spawnCount;
+    objectPooling pool;
 
     public float diagonal;
 
@@ -29,7 +29,7 @@ public class CloudHorizontal : MonoBehaviour
     {   
 
         // Clearing up means only one Move coroutine is started each time the cloud is enabled.
-        if (up == true && spawnCount.count >= 5)
+        if (up == true && pool.count >= 5)
         {
             pointA.y = gameObject.transform.position.y;
             pointB.y = gameObject.transform.position.y + diagonal ;
@@ -40,10 +40,10 @@ public class CloudHorizontal : MonoBehaviour
 
     private void OnEnable()
     {
-        spawnCount = GameObject.Find("Cloud Spawner").GetComponent<objectPooling>();
+        pool = GameObject.Find("Cloud Spawner").GetComponent<objectPooling>();
         // Clouds enabled before the spawner count reaches 5 never sway. OnEnable runs before Start
         // on the first enable.
-        if (spawnCount.count >= 5)
+        if (pool.count >= 5)
         {
                 act = true;
                 up = true;
