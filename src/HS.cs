@@ -19,9 +19,6 @@ public class HS : MonoBehaviour {
 		player = GameObject.Find("player");
 		t =0;
 
-		int highScore = PlayerPrefs.GetInt("highScoreTime");
-		int tempscore = PlayerPrefs.GetInt("score");
-
 		counter = 0;
 	}
 	

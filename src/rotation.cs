@@ -1,8 +1,6 @@
 using UnityEngine;
 
 public class rotation : MonoBehaviour {
-	int i;
-	int temp;
 	
 	// Update is called once per frame
 	void Update () {
